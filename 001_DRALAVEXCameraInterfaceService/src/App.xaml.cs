@@ -221,7 +221,7 @@ namespace DRALAVEX.CameraInterfaceService
         {
             switch (e.EventType)
             {
-                case ConnectListenerEventType.Success:
+                case ConnectListenerEventType.Connected:
                     String successMsg = String.Format("Connected to DRALAVEX unit on port '{0}'.", e.Port);
                     TaskbarIcon.ShowBalloonTip("DRALAVEX Camera Interface Service", successMsg, BalloonIcon.Info);
                     break;

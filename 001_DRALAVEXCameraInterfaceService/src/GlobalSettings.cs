@@ -1,5 +1,3 @@
-using DRALAVEX.Communications.DeviceControl;
-
 namespace DRALAVEX.CameraInterfaceService
 {
     /// <summary>
