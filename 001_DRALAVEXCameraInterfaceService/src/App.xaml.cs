@@ -142,7 +142,6 @@ namespace DRALAVEX.CameraInterfaceService
                     ConfigurationWindow = new XOWindow(ConfigurationControl, "DRALAVEX Camera Interface Service " + VERSION, false);
                     ConfigurationWindow.WindowStartupLocation = WindowStartupLocation.CenterScreen;
                     ConfigurationWindow.SizeToContent = SizeToContent.WidthAndHeight;
-                    ConfigurationWindow.Visibility = Visibility.Visible;
                     ConfigurationWindow.Icon = BitmapFrame.Create(new Uri("pack://application:,,,/xologo32.ico", UriKind.RelativeOrAbsolute));
 
                     testWindow.Visibility = System.Windows.Visibility.Hidden;

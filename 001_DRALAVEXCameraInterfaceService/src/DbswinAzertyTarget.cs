@@ -30,7 +30,7 @@ namespace DRALAVEX.CameraInterfaceService
             :
             base(WINDOW_NAME)
         {
-            // Ids must stay unique and match the stored Dbswin*Function settings, since
+            // Ids must stay unique and match the stored DbswinAzerty*Function settings, since
             // FindFunction returns the first matching id.
             Functions.Add(new TargetFunction(0, "Live", LIVE_KEYS));
             Functions.Add(new TargetFunction(1, "Freeze", FREEZE_KEYS));
@@ -44,11 +44,11 @@ namespace DRALAVEX.CameraInterfaceService
             switch (b)
             {
                 case Button.A:
-                    return GlobalSettings.DbswinAFunction;
+                    return GlobalSettings.DbswinAzertyAFunction;
                 case Button.B:
-                    return GlobalSettings.DbswinBFunction;
+                    return GlobalSettings.DbswinAzertyBFunction;
                 case Button.North:
-                    return GlobalSettings.DbswinNorthFunction;
+                    return GlobalSettings.DbswinAzertyNorthFunction;
                 default:
                     // Only the three unit buttons are mapped; any other value is rejected.
                     throw new NotSupportedException();

@@ -19,5 +19,13 @@ namespace DRALAVEX.CameraInterfaceService
             Name = name;
             Keys = keys;
         }
+
+        /// <summary>
+        /// The name, which the configuration dialog's lists show.
+        /// </summary>
+        public override string ToString()
+        {
+            return Name;
+        }
     }
 }
