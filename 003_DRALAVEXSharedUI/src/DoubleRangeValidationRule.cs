@@ -46,12 +46,12 @@ namespace DRALAVEX.SharedUI
         }
 
         /// <summary>
-        /// Only string values are handled. Any other value throws instead of returning a failed
-        /// result.
+        /// Only string values and null are handled. Any other value throws instead of returning a
+        /// failed result.
         /// </summary>
         public override ValidationResult Validate(object value, CultureInfo cultureInfo)
         {
-            if (!(value is string)) {
+            if (value != null && !(value is string)) {
                 throw new NotSupportedException(
                     string.Format("Validation rule expected 'string' got '{0}'", value.GetType().ToString()));
             }

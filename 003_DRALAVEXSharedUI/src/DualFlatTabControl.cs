@@ -41,7 +41,7 @@ namespace DRALAVEX.SharedUI
         {
             get
             {
-                return " >> " + LeftSideTabItems.Count;
+                return GetValue(SelectedContentProperty);
             }
         }
 

@@ -169,7 +169,6 @@ namespace DRALAVEX.SharedUI
 
         private void LocalizedStringTextBox_Unloaded(object sender, RoutedEventArgs e)
         {
-            MessageBox.Show("todo: unregister");
             // Clearing String runs OnStringChanged with a null new value, which detaches the
             // handlers from the old string.
             this.String = null;
