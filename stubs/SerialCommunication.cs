@@ -3,7 +3,6 @@
 using System;
 using System.IO;
 using System.IO.Ports;
-using System.Threading.Tasks;
 
 namespace Xo.Utillities.SerialCommunication
 {
@@ -21,12 +20,12 @@ namespace Xo.Utillities.SerialCommunication
     public static class StreamExtensions
     {
         /// <summary>
-        /// Starts one read into the buffer; the result's wait handle is set when the read is done.
-        /// No EndRead is needed, so it runs Stream.Read in a task rather than Stream.BeginRead.
+        /// Starts one read into the buffer; the result's wait handle is set when the read is done,
+        /// and Stream.EndRead gives the number of bytes read.
         /// </summary>
         public static IAsyncResult BeginRead(this Stream stream, byte[] buffer)
         {
-            return Task.Run(() => stream.Read(buffer, 0, buffer.Length));
+            return stream.BeginRead(buffer, 0, buffer.Length, null, null);
         }
     }
 }

@@ -44,7 +44,10 @@ namespace DRALAVEX.CameraInterfaceService.Tests
 
         public void Dispose()
         {
-            socat.Kill();
+            if (!socat.HasExited)
+            {
+                socat.Kill();
+            }
             socat.WaitForExit();
             Directory.Delete(folder, true);
         }
@@ -71,6 +74,42 @@ namespace DRALAVEX.CameraInterfaceService.Tests
                 listener.Close();
             }
             Assert.Empty(presses);
+        }
+
+        [Fact]
+        public void LosingTheUnitIsReportedByTheNextConnectionAttempt()
+        {
+            listener.Start(PortEnd);
+            Assert.True(connections.TryTake(out ConnectionListenerEventArgs connected, Timeout));
+            Assert.Equal(ConnectListenerEventType.Connected, connected.EventType);
+
+            // Ending socat hangs up the port, as unplugging the unit does.
+            socat.Kill();
+            socat.WaitForExit();
+
+            Assert.True(connections.TryTake(out ConnectionListenerEventArgs failed, Timeout));
+            Assert.Equal(ConnectListenerEventType.ConnectionFailed, failed.EventType);
+            Assert.Equal(PortEnd, failed.Port);
+            listener.Close();
+        }
+
+        [Fact]
+        public async Task CloseBeforeStartReturnsAndTheNextStartStillListens()
+        {
+            Task close = Task.Run(() => listener.Close());
+            Assert.Same(close, await Task.WhenAny(close, Task.Delay(Timeout)));
+
+            listener.Start(PortEnd);
+            Assert.True(connections.TryTake(out ConnectionListenerEventArgs connected, Timeout));
+            using (var unit = new FileStream(UnitEnd, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1))
+            {
+                unit.WriteByte((byte)'P');
+                unit.Flush();
+
+                Assert.True(presses.TryTake(out Button pressed, Timeout));
+                Assert.Equal(Button.North, pressed);
+                listener.Close();
+            }
         }
 
         [Fact]

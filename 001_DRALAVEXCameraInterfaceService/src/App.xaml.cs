@@ -88,6 +88,7 @@ namespace DRALAVEX.CameraInterfaceService
             info.Arguments = String.Format("/C \"{0}\"", scriptPath);
             process.StartInfo = info;
             process.Start();
+            process.Dispose();
         }
 
         void Application_Startup(object sender, StartupEventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using Xo.Utillities.SerialCommunication;
 using XO4.Communication;
@@ -23,7 +24,7 @@ namespace DRALAVEX.CameraInterfaceService {
 
 
         private Thread thread;
-        private AutoResetEvent threadReadyEvent = new AutoResetEvent(false);
+        private ManualResetEvent threadReadyEvent = new ManualResetEvent(false);
         private AutoResetEvent abortEvent = new AutoResetEvent(false);
         private AutoResetEvent startEvent = new AutoResetEvent(false);
         private string port;
@@ -33,6 +34,8 @@ namespace DRALAVEX.CameraInterfaceService {
             connection = new Xo4Connection();
 
             thread = new Thread(ThreadBody);
+            // A background thread, so the listener does not keep the process alive at shutdown.
+            thread.IsBackground = true;
             thread.Start();
             // Blocks until the thread has closed the connection and is waiting for startEvent, so
             // Start cannot be called before the listener is ready.
@@ -47,6 +50,7 @@ namespace DRALAVEX.CameraInterfaceService {
             // A null port means every Start scans the ports automatically instead of reusing an
             // earlier manual port.
             this.port = null;
+            threadReadyEvent.Reset();
             startEvent.Set();
         }
 
@@ -56,6 +60,7 @@ namespace DRALAVEX.CameraInterfaceService {
         /// <param name="port"></param>
         public void Start(string port) {
             this.port = port;
+            threadReadyEvent.Reset();
             startEvent.Set();
         }
 
@@ -65,9 +70,10 @@ namespace DRALAVEX.CameraInterfaceService {
         /// </summary>
         public void Close() {
             abortEvent.Set();
-            // Waits until the thread is back at its idle point; if the thread was already idle,
-            // abortEvent remains set and the next connection attempt ends after its first try.
+            // Waits until the thread is back at its idle point, or returns at once if it was
+            // already idle; then clears an abort that no attempt took, so the next Start runs.
             threadReadyEvent.WaitOne();
+            abortEvent.Reset();
         }
 
 
@@ -112,9 +118,9 @@ namespace DRALAVEX.CameraInterfaceService {
         /// <summary>
         /// Listens for activity on the data stream and reports event if someone presses a button.
         /// 
-        /// Blocks until aborted from outside.
+        /// Blocks until aborted from outside or the connection is lost.
         /// </summary>
-        /// <returns>False when aborted from outside.</returns>
+        /// <returns>False when aborted from outside, true when the connection is lost.</returns>
         private bool Listen() {
             var buffer = new byte[1];
 
@@ -122,7 +128,7 @@ namespace DRALAVEX.CameraInterfaceService {
                 buffer[0] = 0;
 
                 // Reads one byte at a time; a stream that has ended or a device that was unplugged
-                // would make BeginRead complete, and it is not ended with EndRead.
+                // makes the read end with no data or fail.
                 var result = connection.Stream.BeginRead(buffer);
 
                 int handle = WaitHandle.WaitAny(new WaitHandle[] { result.AsyncWaitHandle, abortEvent });
@@ -130,6 +136,14 @@ namespace DRALAVEX.CameraInterfaceService {
                 // if aborted by abortEvent, stop here.
                 if (handle != 0)
                     break;
+
+                try {
+                    if (connection.Stream.EndRead(result) == 0)
+                        return true;
+                }
+                catch (IOException) {
+                    return true;
+                }
 
                 // got data
                 switch ((char)buffer[0]) {
@@ -152,8 +166,6 @@ namespace DRALAVEX.CameraInterfaceService {
                 }
             }
 
-            // This method only ever returns false, so the thread always goes back to idle after an
-            // abort.
             return false;
         }
 
@@ -174,14 +186,16 @@ namespace DRALAVEX.CameraInterfaceService {
                 
                 // go back to sleep
                 threadReadyEvent.Set();
-                // Each Start runs one connect-then-listen cycle; after an abort the loop closes
-                // the connection and signals threadReadyEvent, which releases Close.
+                // Each Start connects and listens, and connects again when the connection is lost;
+                // after an abort the loop closes the connection and signals threadReadyEvent, which
+                // releases Close.
                 startEvent.WaitOne();
 
-                if (EstablishConnection(port)) {
+                while (EstablishConnection(port)) {
                     if (Listen()) { 
                         continue;
                     }
+                    break;
                 }
             }
         }
