@@ -57,13 +57,14 @@ namespace DRALAVEX.SharedUI
             }
             if (AllowNull && value == null)
                 return new ValidationResult(true, _errorMessage);
+            if (value == null)
+                return new ValidationResult(false, _errorMessage);
             // Empty text passes only when AllowEmptyString is set. Otherwise it goes on to
             // parsing, which rejects "".
             if (AllowEmptyString && value.ToString() == "")
                 return new ValidationResult(true, _errorMessage);
             double v;
-            // Parsing uses the current thread culture, not the cultureInfo argument.
-            if (!double.TryParse(value.ToString(), out v)) {
+            if (!double.TryParse(value.ToString(), NumberStyles.Float | NumberStyles.AllowThousands, cultureInfo, out v)) {
                 return new ValidationResult(false, _errorMessage);
             }
             // Both bounds are inclusive. With the default 0 and 0, only zero passes. With min 1

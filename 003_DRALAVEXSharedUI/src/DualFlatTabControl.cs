@@ -29,9 +29,9 @@ namespace DRALAVEX.SharedUI
         public static readonly DependencyProperty SelectedContentProperty
              = DependencyProperty.Register("SelectedContent", typeof(object), typeof(DualFlatTabControl), new UIPropertyMetadata(null));
         public static readonly DependencyProperty LeftSideTabItemsProperty
-            = DependencyProperty.Register("LeftSideTabItems", typeof(FlatTabItemCollection), typeof(DualFlatTabControl), new UIPropertyMetadata(null));
+            = DependencyProperty.Register("LeftSideTabItems", typeof(FlatTabItemCollection), typeof(DualFlatTabControl), new UIPropertyMetadata(null, TabItemsChanged));
         public static readonly DependencyProperty RightSideTabItemsProperty
-            = DependencyProperty.Register("RightSideTabItems", typeof(FlatTabItemCollection), typeof(DualFlatTabControl), new UIPropertyMetadata(null));
+            = DependencyProperty.Register("RightSideTabItems", typeof(FlatTabItemCollection), typeof(DualFlatTabControl), new UIPropertyMetadata(null, TabItemsChanged));
         /// <summary>
         /// Kept in a field, so the same handler instance is both added to and removed from items.
         /// </summary>
@@ -52,11 +52,6 @@ namespace DRALAVEX.SharedUI
             // default would be shared by every instance.
             this.SetValue(LeftSideTabItemsProperty, new FlatTabItemCollection());
             this.SetValue(RightSideTabItemsProperty, new FlatTabItemCollection());
-
-            // Only these two initial collections are watched. Items get the Selected handler when
-            // they are added to them.
-            LeftSideTabItems.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(TabItems_CollectionChanged);
-            RightSideTabItems.CollectionChanged += new System.Collections.Specialized.NotifyCollectionChangedEventHandler(TabItems_CollectionChanged);
             this.Loaded += new RoutedEventHandler(DualFlatTabControl_Loaded);
             this.DataContextChanged += new DependencyPropertyChangedEventHandler(DualFlatTabControl_DataContextChanged);
         }
@@ -74,6 +69,33 @@ namespace DRALAVEX.SharedUI
             if (LeftSideTabItems.Count > 0)
             {
                 LeftSideTabItems[0].IsSelected = true;
+            }
+        }
+
+        /// <summary>
+        /// Each collection set on either side is watched, and its items get the Selected handler,
+        /// both when it is set and when they are added to it; a collection replaced is unhooked.
+        /// </summary>
+        private static void TabItemsChanged(DependencyObject obj, DependencyPropertyChangedEventArgs e)
+        {
+            var control = (DualFlatTabControl)obj;
+            var oldItems = e.OldValue as FlatTabItemCollection;
+            var newItems = e.NewValue as FlatTabItemCollection;
+            if (oldItems != null)
+            {
+                oldItems.CollectionChanged -= control.TabItems_CollectionChanged;
+                foreach (FlatTabItem item in oldItems)
+                {
+                    item.Selected -= control.TabItemSelectedEventHandler;
+                }
+            }
+            if (newItems != null)
+            {
+                newItems.CollectionChanged += control.TabItems_CollectionChanged;
+                foreach (FlatTabItem item in newItems)
+                {
+                    item.Selected += control.TabItemSelectedEventHandler;
+                }
             }
         }
 

@@ -53,7 +53,7 @@ namespace DRALAVEX.SharedUI
 
         /// <summary>
         /// Detaches from the old string and its entries before attaching to the new one, so proxies
-        /// react only to the currently bound string.
+        /// react only to the currently bound string, then lets the proxies show its values.
         /// </summary>
         protected void OnStringChanged(ILocalizedString oldValue, ILocalizedString newValue)
         {
@@ -73,11 +73,26 @@ namespace DRALAVEX.SharedUI
                     entry.PropertyChanged += stringEntryPropertyChangedHandler;
                 }
             }
+            if (this.entriesMap != null)
+            {
+                this.RaiseValuesChanged();
+            }
+        }
+
+        /// <summary>
+        /// Lets every proxy read its value again from the bound string.
+        /// </summary>
+        private void RaiseValuesChanged()
+        {
+            foreach (var proxy in this.entriesMap.Values)
+            {
+                proxy.RaiseValueChanged();
+            }
         }
 
         /// <summary>
         /// Keeps the per-entry subscriptions in step as entries are added to or removed from the
-        /// bound string.
+        /// bound string, and lets the proxies show the entries that remain.
         /// </summary>
         private void OnStringCollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
@@ -97,6 +112,7 @@ namespace DRALAVEX.SharedUI
                     item.PropertyChanged += stringEntryPropertyChangedHandler;
                 }
             }
+            this.RaiseValuesChanged();
         }
 
         /// <summary>
@@ -133,6 +149,7 @@ namespace DRALAVEX.SharedUI
 
                 this.stringCollectionChangedHandler = OnStringCollectionChanged;
                 this.stringEntryPropertyChangedHandler = OnStringEntryPropertyChanged;
+                this.Loaded += new RoutedEventHandler(LocalizedStringTextBox_Loaded);
                 this.Unloaded += new RoutedEventHandler(LocalizedStringTextBox_Unloaded);
             }
         }
@@ -167,11 +184,20 @@ namespace DRALAVEX.SharedUI
             return (entry != null) ? entry.Value : null;
         }
 
+        /// <summary>
+        /// Attaches again to the string after an unload and shows its values; the handlers are
+        /// removed first, so they are never attached twice.
+        /// </summary>
+        private void LocalizedStringTextBox_Loaded(object sender, RoutedEventArgs e)
+        {
+            this.OnStringChanged(this.String, this.String);
+        }
+
         private void LocalizedStringTextBox_Unloaded(object sender, RoutedEventArgs e)
         {
-            // Clearing String runs OnStringChanged with a null new value, which detaches the
-            // handlers from the old string.
-            this.String = null;
+            // Detaches the handlers from the string but leaves String, and a binding on it, as
+            // they are.
+            this.OnStringChanged(this.String, null);
         }
 
         /// <summary>

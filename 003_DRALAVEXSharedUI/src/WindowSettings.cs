@@ -49,10 +49,11 @@ namespace DRALAVEX.SharedUI
         }
 
         /// <summary>
-        /// When no layout has been captured, the defaults give a 300 by 200 window at 0,0.
+        /// When no layout has been captured, the defaults give an opaque 300 by 200 window at 0,0.
         /// </summary>
         public WindowSettings()
         {
+            this.Opacity = 1;
             this.TopMost = false;
             this.Height = 200;
             this.Width = 300;

@@ -26,7 +26,11 @@ namespace DRALAVEX.SharedUI
 
         private void windowTitleBar_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            DragMove();
+            // DragMove works only while the left button is down.
+            if (e.LeftButton == MouseButtonState.Pressed)
+            {
+                DragMove();
+            }
         }
 
         private void Canvas_MouseDown(object sender, MouseButtonEventArgs e)

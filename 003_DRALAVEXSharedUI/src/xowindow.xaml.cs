@@ -35,7 +35,8 @@ namespace DRALAVEX.SharedUI
         private HwndSource hwndSource;
         private static EventHandler m_shutdownMessageReceived;
         /// <summary>
-        /// Height divided by width. Only the settings constructor sets it; otherwise it stays 0.
+        /// Height divided by width. The settings constructor sets it; otherwise DragHook takes it
+        /// from the first size requested.
         /// </summary>
         private double aspectRatio = 0;
         public bool UniformResize { get; private set; }
@@ -173,6 +174,10 @@ namespace DRALAVEX.SharedUI
                     {
                         double height = position.cy;
                         double width = position.cx;
+                        if (aspectRatio == 0 && width != 0)
+                        {
+                            aspectRatio = height / width;
+                        }
 
                         // This averages the requested width and the width implied by the requested
                         // height. With ratio 0.8 and a request of 600x400: (400 + 480) / 1.6 = 550
@@ -475,7 +480,11 @@ namespace DRALAVEX.SharedUI
         //since the window chrome is hidded I decided to make the windowTitleBar rect as a hidden rectangle that you click and drag to move the window.
         private void windowTitleBar_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            DragMove();
+            // DragMove works only while the left button is down.
+            if (e.LeftButton == MouseButtonState.Pressed)
+            {
+                DragMove();
+            }
         }
 
         // clicking the close button closes the window.
@@ -511,6 +520,7 @@ namespace DRALAVEX.SharedUI
         */
         protected override void OnStateChanged(EventArgs e)
         {
+            base.OnStateChanged(e);
             if (this.WindowState == System.Windows.WindowState.Maximized)
             {
                 outerBorder.Margin = new Thickness(0, 0, 0, 0);
