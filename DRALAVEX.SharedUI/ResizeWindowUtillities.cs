@@ -18,7 +18,7 @@ namespace DRALAVEX.SharedUI
         /// </summary>
         public static void ResizeWindow(HwndSource hwndSource, ResizeDirection direction)
         {
-            SendMessage(hwndSource.Handle, 0x112, (IntPtr)(61440 + (int)direction), IntPtr.Zero);
+            SendMessage(hwndSource.Handle, WM_SYSCOMMAND, (IntPtr)(61440 + (int)direction), IntPtr.Zero);
         }
     }
 }

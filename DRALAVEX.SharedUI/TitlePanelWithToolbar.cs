@@ -39,13 +39,13 @@ namespace DRALAVEX.SharedUI
 
         public object Toolbar
         {
-            get { return (object)GetValue(ToolbarProperty); }
+            get { return GetValue(ToolbarProperty); }
             set { SetValue(ToolbarProperty, value); }
         }
 
         public object Content
         {
-            get { return (object)GetValue(ContentProperty); }
+            get { return GetValue(ContentProperty); }
             set { SetValue(ContentProperty, value); }
         }
     }

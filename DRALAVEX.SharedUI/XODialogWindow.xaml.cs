@@ -33,7 +33,7 @@ namespace DRALAVEX.SharedUI
             }
         }
 
-        private void Canvas_MouseDown(object sender, MouseButtonEventArgs e)
+        private void closeCanvas_MouseDown(object sender, MouseButtonEventArgs e)
         {
             Close();
         }

@@ -19,8 +19,7 @@ namespace DRALAVEX.SharedUI
     public partial class XOWindow : Window
     {
         /// <summary>
-        /// Used only by the short ShowDialog overload. Show writes the same 400 and 500 as
-        /// literals, so changing these constants does not change Show.
+        /// The size that Show and the short ShowDialog overload give the window.
         /// </summary>
         public static readonly double DEFAULT_HEIGHT = 400;
         public static readonly double DEFAULT_WIDTH = 500;
@@ -287,7 +286,7 @@ namespace DRALAVEX.SharedUI
                     handled = true;
                     break;
             }
-            return (IntPtr)0;
+            return IntPtr.Zero;
         }
 
          #region WindowSettings
@@ -343,8 +342,8 @@ namespace DRALAVEX.SharedUI
             XOWindow wnd = new XOWindow(content, title, false);
             wnd.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             wnd.Owner = Window.GetWindow(owner);
-            wnd.Height = 400;
-            wnd.Width = 500;
+            wnd.Height = DEFAULT_HEIGHT;
+            wnd.Width = DEFAULT_WIDTH;
             wnd.Show();
         }
 
@@ -488,7 +487,7 @@ namespace DRALAVEX.SharedUI
         }
 
         // clicking the close button closes the window.
-        private void Canvas_MouseDown(object sender, MouseButtonEventArgs e)
+        private void closeCanvas_MouseDown(object sender, MouseButtonEventArgs e)
         {
             Close();
         }
@@ -541,13 +540,13 @@ namespace DRALAVEX.SharedUI
         // The most simple of the tasks is the close button
         // you can close the window by clicking the button.
         // on enter and leave i make the Svg icons glow white.
-        private void Canvas_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
+        private void closeCanvas_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {
             xPath1.Stroke = ICON_MOUSE_OVER_BRUSH;
             xPath2.Stroke = ICON_MOUSE_OVER_BRUSH;
         }
 
-        private void Canvas_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
+        private void closeCanvas_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             xPath1.Stroke = ICON_BRUSH;
             xPath2.Stroke = ICON_BRUSH;
