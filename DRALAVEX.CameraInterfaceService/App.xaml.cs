@@ -227,7 +227,7 @@ namespace DRALAVEX.CameraInterfaceService
                     break;
                 case ConnectListenerEventType.ConnectionFailed:
                     String errMsg = (e.Port == null) ?
-                        String.Format("Failed to connected to DRALAVEX unit. Make sure the workstation is powered on and properly connected.")
+                        "Failed to connected to DRALAVEX unit. Make sure the workstation is powered on and properly connected."
                         :
                         String.Format("Failed to connected to DRALAVEX unit on port '{0}'. Make sure the workstation is powered and properly connected.", e.Port);
                     TaskbarIcon.ShowBalloonTip("DRALAVEX Camera Interface Service", errMsg, BalloonIcon.Warning);

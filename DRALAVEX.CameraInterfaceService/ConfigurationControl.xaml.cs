@@ -181,9 +181,6 @@ namespace DRALAVEX.CameraInterfaceService {
 
        
         private void okButton_Click(object sender, RoutedEventArgs e) {
-            object item = comPorts.SelectedItem;
-
-
             // Target
             // ---------------------
             GlobalSettings.TargetProgram =
@@ -224,7 +221,7 @@ namespace DRALAVEX.CameraInterfaceService {
 
             // The port is saved even when automatic connection is chosen, so switching back to the
             // serial port option keeps the last selection.
-            GlobalSettings.ComPort = comPorts.SelectedItem == null ? null : (string)comPorts.SelectedItem;
+            GlobalSettings.ComPort = (string)comPorts.SelectedItem;
 
 
 
@@ -304,7 +301,7 @@ namespace DRALAVEX.CameraInterfaceService {
             UpdateDetailsVisibility();
         }
 
-        private void Button_Click_1(object sender, RoutedEventArgs e) {
+        private void selectScriptButton_Click(object sender, RoutedEventArgs e) {
             var dlg = new OpenFileDialog();
             dlg.Filter = "AutoHotKey scripts (*.ahk)|*.ahk|All files (*.*)|*.*";
 

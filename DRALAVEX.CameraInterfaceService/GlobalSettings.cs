@@ -37,9 +37,7 @@ namespace DRALAVEX.CameraInterfaceService
 
         public static bool TestModeEnabled
         {
-            // The cast suggests the stored setting may not be typed bool; changing the setting's
-            // type must keep this cast valid or the getter throws.
-            get => (bool)Properties.Settings.Default.TestModeEnabled;
+            get => Properties.Settings.Default.TestModeEnabled;
             set
             {
                 Properties.Settings.Default.TestModeEnabled = value;

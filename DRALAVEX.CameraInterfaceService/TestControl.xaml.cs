@@ -20,16 +20,16 @@ namespace DRALAVEX.CameraInterfaceService
             InitializeComponent();
         }
 
-        void Button_Click(object sender, RoutedEventArgs e)
+        void aButton_Click(object sender, RoutedEventArgs e)
         {
             // Each button passes its own Button value, as a hardware press would.
             app.HandleButtonActivatedEvent(this, new ButtonActivatedEventArgs(Button.A));
         }
-        void Button_Click_1(object sender, RoutedEventArgs e)
+        void northButton_Click(object sender, RoutedEventArgs e)
         {
             app.HandleButtonActivatedEvent(this, new ButtonActivatedEventArgs(Button.North));
         }
-        void Button_Click_2(object sender, RoutedEventArgs e)
+        void bButton_Click(object sender, RoutedEventArgs e)
         {
             app.HandleButtonActivatedEvent(this, new ButtonActivatedEventArgs(Button.B));
         }
